@@ -1,0 +1,164 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace CardMaking.Entity
+{
+    public class ApiHelp
+    {
+        public static string GetBatchNoByDateTime(ReturnData Data)
+        {
+            int randomNo = new Random().Next(1, 100000);
+            return "H-" + Data.posStore.storeSysCode + "-" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + "-" + randomNo.ToString() + "-01";
+        }
+
+        public static string httpPost(string url, string body, string token, string strJktranstionid, long timestamp, string datasignature, string operatorName)
+        {
+            HttpWebRequest request = null;
+            try
+            {
+                System.GC.Collect();
+                byte[] data = new UTF8Encoding().GetBytes(body);
+                request = WebRequest.Create(url) as HttpWebRequest;
+                request.KeepAlive = false;
+                request.Method = "POST";
+                request.ProtocolVersion = HttpVersion.Version10;
+                request.ContentType = "application/json";
+                request.ContentLength = data.Length;
+                if (!string.IsNullOrEmpty(token))
+                {
+                    request.Headers.Add("Authorization", token);
+                    request.Headers.Add("jktranstionid", strJktranstionid);
+                    request.Headers.Add("time-stamp", timestamp.ToString());
+                    request.Headers.Add("data-signature", datasignature);
+                    request.Headers.Add("operator", operatorName);
+                }
+                Stream postData = request.GetRequestStream();
+                postData.Write(data, 0, data.Length);
+                postData.Flush();
+                postData.Close();
+                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                string result = string.Empty;
+                Encoding encoding = Encoding.GetEncoding("UTF-8");
+                StreamReader reader = new StreamReader(response.GetResponseStream(), encoding);
+                result = reader.ReadToEnd();
+                reader.Close();
+                response.Close();
+                return result;
+            }
+            catch (Exception e)
+            {
+                return null;
+            }
+            finally
+            {
+                if (request != null)
+                {
+                    request.Abort();
+                }
+            }
+        }
+
+        /// <summary>
+        /// httpGet请求
+        /// </summary>
+        public static string httpGet(string url, string token, string strJktranstionid, long timestamp, string datasignature, string operatorName)
+        {
+            HttpWebRequest request = null;
+            try
+            {
+                System.GC.Collect();
+                request = WebRequest.Create(url) as HttpWebRequest;
+                request.KeepAlive = false;
+                request.Method = "Get";
+                request.ProtocolVersion = HttpVersion.Version10;
+                request.ContentType = "application/json";
+                if (!string.IsNullOrEmpty(token))
+                {
+                    request.Headers.Add("Authorization", token);
+                    request.Headers.Add("jktranstionid", strJktranstionid);
+                    request.Headers.Add("time-stamp", timestamp.ToString());
+                    request.Headers.Add("data-signature", datasignature);
+                    request.Headers.Add("operator", operatorName);
+                }
+                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                string result = string.Empty;
+                Encoding encoding = Encoding.GetEncoding("UTF-8");
+                StreamReader reader = new StreamReader(response.GetResponseStream(), encoding);
+                result = reader.ReadToEnd();
+                reader.Close();
+                response.Close();
+                return result;
+            }
+            catch
+            {
+                return null;
+            }
+            finally
+            {
+                if (request != null)
+                {
+                    request.Abort();
+                }
+            }
+        }
+
+        public static string HttpRequestGet(string URL, string Token, string strJktranstionid, long timestamp, string datasignature, string operatorName)
+        {
+            string url = $@"{URL}";
+           
+            HttpWebRequest request = null;
+            HttpWebResponse response = null;
+            string result = "";
+            try
+            {
+                request = (HttpWebRequest)WebRequest.Create(url);
+                request.Method = "Get";
+                request.ContentType = "application/json;charset=UTF-8";
+                request.KeepAlive = false;
+                if (!string.IsNullOrEmpty(Token))
+                {
+                    request.Headers.Add("Authorization", Token);
+                    request.Headers.Add("jktranstionid", strJktranstionid);
+                    request.Headers.Add("time-stamp", timestamp.ToString());
+                    request.Headers.Add("data-signature", datasignature);
+                    request.Headers.Add("operator", operatorName);
+                }
+                using (response = (HttpWebResponse)request.GetResponse())
+                {
+                    using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+                    {
+
+                        result = reader.ReadToEnd();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                WebException webException = ex as WebException;
+                if (webException != null)
+                {
+                    response = (HttpWebResponse)webException.Response;
+                    if (response != null)
+                    {
+                        using (StreamReader reader = new StreamReader(response.GetResponseStream(),
+                                                                      Encoding.Default))
+                        {
+                            reader.Close();
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                if (request != null)
+                {
+                    request.Abort();
+                }
+            }
+            return result;
+        }
+    }
+}
