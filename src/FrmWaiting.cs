@@ -162,7 +162,6 @@ namespace CardMaking
                 Message = string.Empty;
                 try
                 {
-                    timer1.Enabled = false;
                     if (_Method!=null&& _AsyncResult!=null)
                     {
                         _Method.EndInvoke(_AsyncResult);
@@ -195,6 +194,9 @@ namespace CardMaking
         private void frmWaitingBox_FormClosing(object sender,
                                                FormClosingEventArgs e)
         {
+            // The timer stops only once the box really closes: Close is refused while another
+            // modal box, such as a background reload's, has this one disabled.
+            timer1.Enabled = false;
         }
 
         private void _Timer_Tick(object sender, EventArgs e)

@@ -3,6 +3,7 @@ using System.IO;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
+using WordCard;
 
 namespace CardMaking.Entity
 {
@@ -12,6 +13,25 @@ namespace CardMaking.Entity
         {
             int randomNo = new Random().Next(1, 100000);
             return "H-" + Data.posStore.storeSysCode + "-" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + "-" + randomNo.ToString() + "-01";
+        }
+
+        /// <summary>
+        /// 按登录信息签名后请求接口:body为null时GET,否则POST
+        /// </summary>
+        /// <param name="url">接口相对路径,参与签名</param>
+        /// <param name="query">查询串,不参与签名</param>
+        public static string SignedRequest(ReturnData Data, string url, string query, string body)
+        {
+            string fullUrl = SysConfig.GetInstance().Url + url + query;
+            string batchNo = GetBatchNoByDateTime(Data);
+            long timestamp = Utils.ConvertDataTimeToLong(DateTime.Now);
+            string token = "Bearer " + Data.access_token;
+            string datasignature = Utils.ToMD5String($"{batchNo}{timestamp}{token}{url}{"YOUR_SIGN_SECRET"}");
+            if (body == null)
+            {
+                return HttpRequestGet(fullUrl, token, batchNo, timestamp, datasignature, Data.sysUser.userName);
+            }
+            return httpPost(fullUrl, body, token, batchNo, timestamp, datasignature, Data.sysUser.userName);
         }
 
         public static string httpPost(string url, string body, string token, string strJktranstionid, long timestamp, string datasignature, string operatorName)
