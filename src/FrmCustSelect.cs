@@ -540,13 +540,12 @@ namespace CardMaking
         private void ExecuteMethod(CustrecordsData cust, CardInfo card)
         {
             // The server update runs on a background thread so batch writing can move on to the
-            // next card without waiting on the web call; LoadData is then called from this thread,
-            // not the UI thread.
+            // next card without waiting on the web call; LoadData is then handed to the UI thread.
             Thread thread = new Thread(() =>
             {
                 if (UpdateCust(cust, card.chipCode).success)
                 {
-                    LoadData();
+                    BeginInvoke(new Action(LoadData));
                 }                
             })
             {

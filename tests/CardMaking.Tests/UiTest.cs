@@ -9,6 +9,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -98,7 +99,8 @@ namespace CardMaking.Tests
             }
             catch (TargetInvocationException e)
             {
-                throw e.InnerException;
+                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
             }
         }
 
@@ -130,7 +132,8 @@ namespace CardMaking.Tests
                         if (form.GetType().DeclaringType == typeof(MessageBox))
                         {
                             shown.Add((string)text.GetValue(form));
-                            form.Close();
+                            // Close is refused while a background reload's box has this one disabled.
+                            form.DialogResult = DialogResult.OK;
                         }
                         else if (answer != null)
                         {
