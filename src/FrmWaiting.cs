@@ -195,7 +195,7 @@ namespace CardMaking
                                                FormClosingEventArgs e)
         {
             // The timer stops only once the box really closes: Close is refused while another
-            // modal box, such as a background reload's, has this one disabled.
+            // modal box, such as a reload's during batch writing, has this one disabled.
             timer1.Enabled = false;
         }
 
