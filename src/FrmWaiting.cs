@@ -159,27 +159,29 @@ namespace CardMaking
             }
             else
             {
-                Message = string.Empty;
                 try
                 {
                     if (_Method!=null&& _AsyncResult!=null)
                     {
+                        Message = string.Empty;
                         _Method.EndInvoke(_AsyncResult);
                     }
                     
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    Message = ex.Message;
                 }
 
+                // EndInvoke may run once; a Close that was refused is retried on the next tick.
+                _AsyncResult = null;
                 Close();
             }
         }
 
         private void frmWaitingBox_Shown(object sender, EventArgs e)
         {
-            _AsyncResult = _Method.
+            _AsyncResult = _Method?.
                            BeginInvoke(null, null, null, null);
             if (FormEffectEnable)
             {

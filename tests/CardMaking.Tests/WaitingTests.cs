@@ -23,6 +23,18 @@ namespace CardMaking.Tests
             FrmWaiting done = new FrmWaiting((s, e) => { }, 20, "正在清除卡片,请稍后......", true, true);
             done.ShowDialog();
             Assert.Equal("", done.Message);
+
+            FrmWaiting failed = new FrmWaiting((s, e) => throw new InvalidOperationException("读卡器未连接"), 20, "正在制卡,请稍后......", true, true);
+            failed.ShowDialog();
+            Assert.Equal("读卡器未连接", failed.Message);
+
+            FrmWaiting box = new FrmWaiting();
+            box.ShowWaitingBox();
+            while (box.Visible)
+            {
+                Application.DoEvents();
+            }
+            Assert.Equal("", box.Message);
         }
     }
 }
