@@ -87,9 +87,9 @@ namespace CardMaking
             #region 查询会员
             string baseUrl = SysConfig.GetInstance().Url;
             string url = "/custs/customer/custPage";
-            // The query text goes into the URL without escaping, so characters like & or # in the
-            // search box change the request; only the first page is fetched.
-            string fullUrl = $"{baseUrl}{url}?storeId={Data.posStore.id}&storeSysCode={Data.posStore.storeSysCode}&custParam={custCodeName}&isOpenCard={isOpenCard}&pageSize={pageSize}&pageNum=1&status=Y";
+            // The query text is escaped, so characters like & or # in the search box stay part of
+            // it; only the first page is fetched.
+            string fullUrl = $"{baseUrl}{url}?storeId={Data.posStore.id}&storeSysCode={Data.posStore.storeSysCode}&custParam={Uri.EscapeDataString(custCodeName)}&isOpenCard={isOpenCard}&pageSize={pageSize}&pageNum=1&status=Y";
             string json = string.Empty;
             string batchNo = ApiHelp.GetBatchNoByDateTime(Data);
             long timestamp = Utils.ConvertDataTimeToLong(DateTime.Now);
@@ -108,8 +108,8 @@ namespace CardMaking
             };
             // ShowDialog blocks until the request delegate finishes or the 20-second limit passes.
             FrmWaiting.ShowDialog(this);
-            // On an empty response CustData keeps the last result, so the grid shows the previous
-            // list again.
+            // A failed query shows no members rather than the previous list.
+            CustData = null;
             if (!string.IsNullOrEmpty(json))
             {
                 JObject jobj = JObject.Parse(json);
@@ -118,9 +118,7 @@ namespace CardMaking
                     ReturnCustMaster model = new ReturnCustMaster();
                     model.current = jobj["current"] != null ? Convert.ToInt32(jobj["current"]) : 0;
                     model.pages = jobj["pages"] != null ? Convert.ToInt32(jobj["pages"]) : 0;
-                    // This throws when the response has no searchCount field, unlike the guarded
-                    // fields around it.
-                    model.searchCount = jobj["searchCount"].Contains("true");
+                    model.searchCount = (bool?)jobj["searchCount"] == true;
                     model.size = jobj["size"] != null ? Convert.ToInt32(jobj["size"]) : 0;
                     model.total = jobj["total"] != null ? Convert.ToInt32(jobj["total"]) : 0;
                     if (jobj["records"] != null)
@@ -293,11 +291,16 @@ namespace CardMaking
                         MessageBox.Show("写卡成功");
                         #region 修改数据
                         // The grid is reloaded only if the server accepted the new chip code; on
-                        // failure the card is already written but the server record stays
-                        // unchanged.
-                        if (UpdateCust(cust, card.chipCode).success)
+                        // failure the card is already written, the server record stays unchanged
+                        // and its answer is shown.
+                        RetrunUpdateCustWrite update = UpdateCust(cust, card.chipCode);
+                        if (update.success)
                         {
                             LoadData();
+                        }
+                        else
+                        {
+                            MessageBox.Show(update.msg ?? "无法连接服务器，请检查网络！");
                         }
                         #endregion
                     }
@@ -377,7 +380,7 @@ namespace CardMaking
             // The member code is packed into a fixed 8-byte field by Utils.GetBytesByString.
             byte[] arrCardNum = Utils.GetBytesByString(cust.custCode, 8);
             model.CardNum = arrCardNum;
-            string cardName = cust.custName;
+            string cardName = cust.custName ?? "";
             // The name is cut to four characters before GBK encoding; four CJK characters take 8
             // bytes, and Array.Copy throws if the encoded name is longer than CardName.
             if (cardName.Length > 4)
@@ -391,23 +394,22 @@ namespace CardMaking
             // from local midnight of that day, not from UTC.
             DateTime startTime = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
             DateTime time;
-            // If memberEndDate does not parse, time stays DateTime.MinValue; the negative seconds
-            // are cast to uint, so the expiry written to the card is unpredictable rather than
-            // zero.
+            // If memberEndDate does not parse, time stays DateTime.MinValue; an end date that is
+            // not after the epoch is written as zero.
             DateTime.TryParse(cust.memberEndDate, out time);
             // For example, an end date exactly one day after the epoch gives 86400 seconds, stored
             // as four little-endian bytes by BitConverter on x86.
-            uint expirationTimeInt = (uint)(time.Subtract(startTime).TotalSeconds);
+            uint expirationTimeInt = time > startTime ? (uint)(time.Subtract(startTime).TotalSeconds) : 0;
             model.ExpirationTime = BitConverter.GetBytes(expirationTimeInt);
 
             //卡密钥
             model.xfjCardSecret = Data.xfjCardSecret;
 
             List<byte> retCardSecretLst = new List<byte>();
-            // Only the first two GBK bytes of the name feed the hash, so an empty name throws
-            // here; the hash input is the member code, then model.CardSecret, then those two bytes
-            // as lowercase hex without dashes.
-            retCardSecretLst.AddRange(new byte[] { nbt[0], nbt[1] });
+            // Only the first two bytes of CardName, the GBK name padded with zeros, feed the hash;
+            // the hash input is the member code, then model.CardSecret, then those two bytes as
+            // lowercase hex without dashes.
+            retCardSecretLst.AddRange(new byte[] { model.CardName[0], model.CardName[1] });
             var tmpcardCodeMd5 = $"{cust.custCode}{model.CardSecret}{BitConverter.ToString(retCardSecretLst.ToArray()).Replace("-", "").ToLower()}";
             // BitConverter.ToString yields 16 hash bytes as "xx-xx-..." (47 chars); TmpCardMd5
             // keeps that dashed lowercase form, while CardMd5 gets the dashless form.
@@ -578,7 +580,7 @@ namespace CardMaking
                 {
                     model.current = jobj["current"] != null ? Convert.ToInt32(jobj["current"]) : 0;
                     model.pages = jobj["pages"] != null ? Convert.ToInt32(jobj["pages"]) : 0;
-                    model.searchCount = jobj["searchCount"].Contains("true");
+                    model.searchCount = (bool?)jobj["searchCount"] == true;
                     model.size = jobj["size"] != null ? Convert.ToInt32(jobj["size"]) : 0;
                     model.total = jobj["total"] != null ? Convert.ToInt32(jobj["total"]) : 0;
                     if (jobj["records"] != null)

@@ -13,7 +13,7 @@ namespace CardMaking
         {
             CardInfo card = new CardInfo();
             card.CardNum = Utils.GetBytesByString(cust.custCode, 8);
-            string strCardName = cust.custName;
+            string strCardName = cust.custName ?? "";
             if (strCardName.Length > 4)
             {
                 strCardName = strCardName.Substring(0, 4);
@@ -27,7 +27,7 @@ namespace CardMaking
             DateTime dtDef = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
             DateTime dt;
             DateTime.TryParse(cust.memberEndDate, out dt);
-            uint ttm = (uint)(dt.Subtract(dtDef)).TotalSeconds;
+            uint ttm = dt > dtDef ? (uint)(dt.Subtract(dtDef)).TotalSeconds : 0;
 
             card.ExpirationTime = BitConverter.GetBytes(ttm);
             card.xfjCardSecret = xfjCardSecret;
@@ -36,8 +36,8 @@ namespace CardMaking
             //卡号和卡密(前2位）混淆
             List<Byte> listCustId = new List<byte>();
             listCustId.AddRange(new byte[]{
-                arrName[0],
-                arrName[1]
+                card.CardName[0],
+                card.CardName[1]
             });
 
             string szCardId = cust.custCode.Length > 8 ?
@@ -57,9 +57,9 @@ namespace CardMaking
             return card;
         }
 
-        public static void ExecuteMethod(CustrecordsData cust, CardInfo card, ReturnData Data)
+        public static RetrunUpdateCustWrite ExecuteMethod(CustrecordsData cust, CardInfo card, ReturnData Data)
         {
-            UpdateCust(cust, card.chipCode, Data);
+            return UpdateCust(cust, card.chipCode, Data);
         }
 
         public static RetrunUpdateCustWrite UpdateCust(CustrecordsData cust, string WriteCode, ReturnData Data)

@@ -11,7 +11,7 @@ namespace CardMaking.Entity
     {
         public static string GetBatchNoByDateTime(ReturnData Data)
         {
-            int randomNo = new Random().Next(1, 100000);
+            int randomNo = new Random(Guid.NewGuid().GetHashCode()).Next(1, 100000);
             return "H-" + Data.posStore.storeSysCode + "-" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + "-" + randomNo.ToString() + "-01";
         }
 

@@ -171,7 +171,7 @@ namespace CardMaking.Entity
                         }
                         try
                         {
-                            object s = Convert.ChangeType(dr[pi.Name], pi.PropertyType);
+                            object s = Convert.ChangeType(dr[pi.Name], GetCoreType(pi.PropertyType));
                             pi.SetValue(t, s, null);//实体类反射赋值
                         }
                         catch { }
@@ -498,7 +498,11 @@ namespace CardMaking.Entity
             FileInfo[] fileInfo = directoryInfo.GetFiles();
             foreach (FileInfo file in fileInfo)
             {
-                result+=file.DirectoryName + "\\" + file.Name;
+                result+=file.DirectoryName + "\\" + file.Name + Environment.NewLine;
+            }
+            foreach (DirectoryInfo directory in childDirectoryInfo)
+            {
+                ForeachFile(directory.FullName, ref result);
             }
             return result;
         }

@@ -1,4 +1,7 @@
 using CardMaking.Entity;
+using System;
+using System.Data;
+using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -22,6 +25,14 @@ namespace CardMaking.Tests
             Assert.Equal(5050m, card.Recharge);
             Assert.Equal("2", card.GradeId);
             Assert.Equal("pw", card.TmpPass);
+
+            CustrecordsData shortName = new CustrecordsData { custCode = "10009", custName = "A", memberEndDate = "" };
+            WordCard.CardInfo helperCard = ModelHelper.GetSendData(shortName, Data.xfjCardSecret);
+            WordCard.CardInfo formCard = (WordCard.CardInfo)Call(OpenMembers(), "GetSendData", shortName);
+            Assert.Equal(Encoding.ASCII.GetBytes("A\0\0\0\0\0\0\0"), formCard.CardName);
+            Assert.Equal(new byte[4], formCard.ExpirationTime);
+            Assert.Equal(new byte[4], helperCard.ExpirationTime);
+            Assert.Equal(formCard.TmpCardMd5, helperCard.TmpCardMd5);
         }
 
         [Fact]
@@ -45,7 +56,7 @@ namespace CardMaking.Tests
         public void UpdateCustSendsTheChipCodeAndReportsAnUnknownMember()
         {
             Assert.True(ModelHelper.UpdateCust(new CustrecordsData { id = "1" }, "C0FFEE01", Data).success);
-            RetrunUpdateCustWrite unknown = ModelHelper.UpdateCust(new CustrecordsData { id = "99" }, "C0FFEE02", Data);
+            RetrunUpdateCustWrite unknown = ModelHelper.ExecuteMethod(new CustrecordsData { id = "99" }, new WordCard.CardInfo { chipCode = "C0FFEE02" }, Data);
             Assert.False(unknown.success);
             Assert.Equal("会员不存在", unknown.msg);
         }
@@ -60,6 +71,19 @@ namespace CardMaking.Tests
             Assert.Null(json.GetInstanceByStr(""));
 
             Assert.Matches(new Regex(@"^H-S1001-\d{17}-\d{1,5}-01$"), ApiHelp.GetBatchNoByDateTime(Data));
+
+            DataTable table = new DataTable();
+            table.Columns.Add("ttlRecharge", typeof(double));
+            table.Rows.Add(12.5);
+            Assert.Equal(12.5m, JsonFile<CustrecordsData>.TableToList(table)[0].ttlRecharge);
+
+            Directory.CreateDirectory("files/sub");
+            File.WriteAllText("files/a.txt", "");
+            File.WriteAllText("files/sub/b.txt", "");
+            string found = "";
+            JsonFile<LoginMaster>.ForeachFile(Path.GetFullPath("files"), ref found);
+            Assert.Equal(new[] { Path.GetFullPath("files") + "\\a.txt", Path.GetFullPath("files/sub") + "\\b.txt" },
+                         found.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
         }
     }
 }
