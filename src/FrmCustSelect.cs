@@ -170,16 +170,16 @@ namespace CardMaking
             string baseUrl = SysConfig.GetInstance().Url;
             string url = "/custs/customer/doWriteCustsChipCode";
             //参数
-            UpdateCustWrite retwMapInfo = new UpdateCustWrite();
-            retwMapInfo.cashierId = Data.posStaff.id;
-            retwMapInfo.chipCode = WriteCode;
-            retwMapInfo.custId = cust.id;
-            retwMapInfo.optType = "w";
-            retwMapInfo.storeId = Data.posStore.id;
-            retwMapInfo.storeSysCode = Data.posStore.storeSysCode;
+            UpdateCustWrite updateCustWrite = new UpdateCustWrite();
+            updateCustWrite.cashierId = Data.posStaff.id;
+            updateCustWrite.chipCode = WriteCode;
+            updateCustWrite.custId = cust.id;
+            updateCustWrite.optType = "w";
+            updateCustWrite.storeId = Data.posStore.id;
+            updateCustWrite.storeSysCode = Data.posStore.storeSysCode;
 
-            JsonFile<UpdateCustWrite> jsonFlie = new JsonFile<UpdateCustWrite>();
-            string jsonStr = jsonFlie.GetJsonString(retwMapInfo);
+            JsonFile<UpdateCustWrite> jsonFile = new JsonFile<UpdateCustWrite>();
+            string jsonStr = jsonFile.GetJsonString(updateCustWrite);
 
             string batchNo = ApiHelp.GetBatchNoByDateTime(Data);
             long timestamp = Utils.ConvertDataTimeToLong(DateTime.Now);
@@ -387,8 +387,8 @@ namespace CardMaking
             {
                 cardName = cardName.Substring(0, 4);
             }
-            byte[] nbt = Encoding.GetEncoding("GBK").GetBytes(cardName);
-            System.Array.Copy(nbt, model.CardName, nbt.Length);
+            byte[] arrName = Encoding.GetEncoding("GBK").GetBytes(cardName);
+            System.Array.Copy(arrName, model.CardName, arrName.Length);
 
             // The epoch is 1970-01-01 taken as local time, so the stored expiry counts seconds
             // from local midnight of that day, not from UTC.
@@ -405,21 +405,21 @@ namespace CardMaking
             //卡密钥
             model.xfjCardSecret = Data.xfjCardSecret;
 
-            List<byte> retCardSecretLst = new List<byte>();
+            List<byte> listNameBytes = new List<byte>();
             // Only the first two bytes of CardName, the GBK name padded with zeros, feed the hash;
             // the hash input is the member code, then model.CardSecret, then those two bytes as
             // lowercase hex without dashes.
-            retCardSecretLst.AddRange(new byte[] { model.CardName[0], model.CardName[1] });
-            var tmpcardCodeMd5 = $"{cust.custCode}{model.CardSecret}{BitConverter.ToString(retCardSecretLst.ToArray()).Replace("-", "").ToLower()}";
+            listNameBytes.AddRange(new byte[] { model.CardName[0], model.CardName[1] });
+            var tmpcardCodeMd5 = $"{cust.custCode}{model.CardSecret}{BitConverter.ToString(listNameBytes.ToArray()).Replace("-", "").ToLower()}";
             // BitConverter.ToString yields 16 hash bytes as "xx-xx-..." (47 chars); TmpCardMd5
             // keeps that dashed lowercase form, while CardMd5 gets the dashless form.
             string cardMd5 = BitConverter.ToString(MD5.Create().ComputeHash(Encoding.GetEncoding("GBK").GetBytes(tmpcardCodeMd5))).ToLower();
             model.TmpCardMd5 = cardMd5.ToString();
             cardMd5 = cardMd5.Replace("-", "");
-            byte[] bash = Encoding.GetEncoding("GBK").GetBytes(cardMd5);
+            byte[] arrCardMd5 = Encoding.GetEncoding("GBK").GetBytes(cardMd5);
             // Only the first 16 of the 32 hex characters are copied, so CardMd5 holds the ASCII
             // text of the first half of the digest, not the raw 16 digest bytes.
-            Array.Copy(bash, model.CardMd5, 16);
+            Array.Copy(arrCardMd5, model.CardMd5, 16);
 
 
 
@@ -561,7 +561,7 @@ namespace CardMaking
         /// <returns></returns>
         private List<CustGrade> GetLstGrade()
         {
-            List<CustGrade> LstRead = null;
+            List<CustGrade> LstCustGrade = null;
             string baseUrl = SysConfig.GetInstance().Url;
             string url = "/custs/custgrade/page";
             string fullUrl = $"{baseUrl}{url}?storeId={Data.posStore.id}&storeSysCode={Data.posStore.storeSysCode}&pageSize=1000&pageNum=1";
@@ -593,10 +593,10 @@ namespace CardMaking
                 // treats both as no grades.
                 if (model.records != null && model.records.Count > 0)
                 {
-                    LstRead = model.records;
+                    LstCustGrade = model.records;
                 }
             }
-            return LstRead;
+            return LstCustGrade;
         }
         /// <summary>
         /// 新增会员

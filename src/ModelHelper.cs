@@ -27,15 +27,15 @@ namespace CardMaking
             DateTime dtDef = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
             DateTime dt;
             DateTime.TryParse(cust.memberEndDate, out dt);
-            uint ttm = dt > dtDef ? (uint)(dt.Subtract(dtDef)).TotalSeconds : 0;
+            uint expirationTimeInt = dt > dtDef ? (uint)(dt.Subtract(dtDef)).TotalSeconds : 0;
 
-            card.ExpirationTime = BitConverter.GetBytes(ttm);
+            card.ExpirationTime = BitConverter.GetBytes(expirationTimeInt);
             card.xfjCardSecret = xfjCardSecret;
 
 
             //卡号和卡密(前2位）混淆
-            List<Byte> listCustId = new List<byte>();
-            listCustId.AddRange(new byte[]{
+            List<Byte> listNameBytes = new List<byte>();
+            listNameBytes.AddRange(new byte[]{
                 card.CardName[0],
                 card.CardName[1]
             });
@@ -43,7 +43,7 @@ namespace CardMaking
             string szCardId = cust.custCode.Length > 8 ?
                               cust.custCode.Substring(0, 8) : cust.custCode;
             string strCardMd5 = string.Format("{0}{1}{2}", szCardId,
-                                card.CardSecret, BitConverter.ToString(listCustId.ToArray()).Replace("-", "").ToLower());
+                                card.CardSecret, BitConverter.ToString(listNameBytes.ToArray()).Replace("-", "").ToLower());
             string tmp = BitConverter.ToString(MD5.Create().ComputeHash(Encoding.GetEncoding("GBK").GetBytes(strCardMd5))).ToLower();
             card.TmpCardMd5 = tmp;
 
@@ -66,15 +66,15 @@ namespace CardMaking
         {
             string strApiUrl = SysConfig.GetInstance().Url;
             string strUrl = "/custs/customer/doWriteCustsChipCode";
-            UpdateCustWrite up = new UpdateCustWrite();
-            up.cashierId = Data.posStaff.id;
-            up.chipCode = WriteCode;
-            up.custId = cust.id;
-            up.optType = "w";
-            up.storeId = Data.posStore.id;
-            up.storeSysCode = Data.posStore.storeSysCode;
-            JsonFile<UpdateCustWrite> json = new JsonFile<UpdateCustWrite>();
-            string strjson = json.GetJsonString(up);
+            UpdateCustWrite updateCustWrite = new UpdateCustWrite();
+            updateCustWrite.cashierId = Data.posStaff.id;
+            updateCustWrite.chipCode = WriteCode;
+            updateCustWrite.custId = cust.id;
+            updateCustWrite.optType = "w";
+            updateCustWrite.storeId = Data.posStore.id;
+            updateCustWrite.storeSysCode = Data.posStore.storeSysCode;
+            JsonFile<UpdateCustWrite> jsonFile = new JsonFile<UpdateCustWrite>();
+            string strjson = jsonFile.GetJsonString(updateCustWrite);
             string strJktranstionid = ApiHelp.GetBatchNoByDateTime(Data);
             long timestamp = Utils.ConvertDataTimeToLong(DateTime.Now);
             string Token = "Bearer " + Data.access_token;
@@ -84,11 +84,11 @@ namespace CardMaking
             RetrunUpdateCustWrite retrunUpdate = new RetrunUpdateCustWrite();
             if (!string.IsNullOrEmpty(result))
             {
-                var json1 = Newtonsoft.Json.Linq.JObject.Parse(result);
-                if (json1 != null)
+                var jobj = Newtonsoft.Json.Linq.JObject.Parse(result);
+                if (jobj != null)
                 {
-                    retrunUpdate.code = json1["code"].ToString();
-                    retrunUpdate.msg = json1["msg"].ToString();
+                    retrunUpdate.code = jobj["code"].ToString();
+                    retrunUpdate.msg = jobj["msg"].ToString();
                     if (retrunUpdate.code == "0")
                     {
                         retrunUpdate.success = true;
