@@ -378,8 +378,7 @@ namespace CardMaking
         {
             CardInfo model = new CardInfo();
             // The member code is packed into a fixed 8-byte field by Utils.GetBytesByString.
-            byte[] arrCardNum = Utils.GetBytesByString(cust.custCode, 8);
-            model.CardNum = arrCardNum;
+            model.CardNum = Utils.GetBytesByString(cust.custCode, 8);
             string cardName = cust.custName ?? "";
             // The name is cut to four characters before GBK encoding; four CJK characters take 8
             // bytes, and Array.Copy throws if the encoded name is longer than CardName.
@@ -388,7 +387,7 @@ namespace CardMaking
                 cardName = cardName.Substring(0, 4);
             }
             byte[] arrName = Encoding.GetEncoding("GBK").GetBytes(cardName);
-            System.Array.Copy(arrName, model.CardName, arrName.Length);
+            Array.Copy(arrName, model.CardName, arrName.Length);
 
             // The epoch is 1970-01-01 taken as local time, so the stored expiry counts seconds
             // from local midnight of that day, not from UTC.
@@ -414,7 +413,7 @@ namespace CardMaking
             // BitConverter.ToString yields 16 hash bytes as "xx-xx-..." (47 chars); TmpCardMd5
             // keeps that dashed lowercase form, while CardMd5 gets the dashless form.
             string cardMd5 = BitConverter.ToString(MD5.Create().ComputeHash(Encoding.GetEncoding("GBK").GetBytes(tmpcardCodeMd5))).ToLower();
-            model.TmpCardMd5 = cardMd5.ToString();
+            model.TmpCardMd5 = cardMd5;
             cardMd5 = cardMd5.Replace("-", "");
             byte[] arrCardMd5 = Encoding.GetEncoding("GBK").GetBytes(cardMd5);
             // Only the first 16 of the 32 hex characters are copied, so CardMd5 holds the ASCII
@@ -454,9 +453,8 @@ namespace CardMaking
                 // being iterated.
                 List<CustrecordsData> custList = ObjClone<List<CustrecordsData>>.DeepClone(cust);
 
-                foreach (var item in custList)
+                foreach (CustrecordsData custData in custList)
                 {
-                    CustrecordsData custData = item;
                     CardInfo card = GetSendData(custData);
                     card.InitPass = SysConfig.GetInstance().MakeCardPsw;
 

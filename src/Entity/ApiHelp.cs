@@ -127,14 +127,12 @@ namespace CardMaking.Entity
 
         public static string HttpRequestGet(string URL, string Token, string strJktranstionid, long timestamp, string datasignature, string operatorName)
         {
-            string url = $@"{URL}";
-           
             HttpWebRequest request = null;
             HttpWebResponse response = null;
             string result = "";
             try
             {
-                request = (HttpWebRequest)WebRequest.Create(url);
+                request = (HttpWebRequest)WebRequest.Create(URL);
                 request.Method = "Get";
                 request.ContentType = "application/json;charset=UTF-8";
                 request.KeepAlive = false;

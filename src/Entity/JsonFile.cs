@@ -396,8 +396,7 @@ namespace CardMaking.Entity
             {
                 for (int i = 0; i < SubstorePermmgrList.Count; i++)
                 {
-                    string[] str = new string[2];
-                    str = SubstorePermmgrList[i].Split(':');
+                    string[] str = SubstorePermmgrList[i].Split(':');
                     if (str[0] == menuId)
                     {
                         if (str[1] == "1")
@@ -429,8 +428,7 @@ namespace CardMaking.Entity
             {
                 for (int i = 0; i < SubstorePermmgrList.Count; i++)
                 {
-                    string[] str = new string[2];
-                    str = SubstorePermmgrList[i].Split(':');
+                    string[] str = SubstorePermmgrList[i].Split(':');
                     if (str[0] == menuId)
                     {
                         if (str[1] == "0")
@@ -463,8 +461,7 @@ namespace CardMaking.Entity
             {
                 for (int i = 0; i < SubstorePermmgrList.Count; i++)
                 {
-                    string[] str = new string[2];
-                    str = SubstorePermmgrList[i].Split(':');
+                    string[] str = SubstorePermmgrList[i].Split(':');
                     if (str[0] == menuId)
                     {
                         if (str[1] == "0")
