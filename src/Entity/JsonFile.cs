@@ -329,7 +329,7 @@ namespace CardMaking.Entity
         /// <param name="pToEncrypt">需要加密的明文</param>
         /// <param name="sKey">秘钥密匙(必须是64位，八个字节)</param>
         /// <returns></returns>
-        public static string AesEncrypt(string pToEncrypt, string sKey)
+        public static string DesEncrypt(string pToEncrypt, string sKey)
         {
             using (var des = new DESCryptoServiceProvider())
             {
@@ -357,7 +357,7 @@ namespace CardMaking.Entity
         /// <param name="pToDecrypt">需要解密的密文</param>
         /// <param name="sKey">秘钥密匙(必须是64位，八个字节)</param>
         /// <returns></returns>
-        public static string AesDecrypt(string pToDecrypt, string sKey)
+        public static string DesDecrypt(string pToDecrypt, string sKey)
         {
             if (string.IsNullOrEmpty(pToDecrypt))
             {
