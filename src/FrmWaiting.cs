@@ -6,9 +6,6 @@ namespace CardMaking
 {
     public class FrmWaiting : Form
     {
-        private System.Drawing.Image m_img;
-        private EventHandler evtHandler;
-
         private int _MaxWaitTime;
         private int _WaitTime;
         private bool _CancelEnable;
@@ -58,7 +55,7 @@ namespace CardMaking
             TimeSpan = 500;
             Message = string.Empty;
             _WaitTime = 0;
-            this.labTimer.Visible = true; ;
+            this.labTimer.Visible = true;
 
             timer1.Interval = TimeSpan;
             timer1.Start();
@@ -79,7 +76,7 @@ namespace CardMaking
             TimeSpan = 500;
             Message = string.Empty;
             _WaitTime = 0;
-            this.labTimer.Visible = true; ;
+            this.labTimer.Visible = true;
 
             timer1.Interval = TimeSpan;
             timer1.Start();
@@ -225,7 +222,7 @@ namespace CardMaking
                     Opacity -= 1.00 / _EffectCount;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
             }

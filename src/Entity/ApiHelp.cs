@@ -68,7 +68,7 @@ namespace CardMaking.Entity
                 response.Close();
                 return result;
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 return null;
             }
